@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SharpPcap;
+using SharpPcap.LibPcap;
 
 namespace DotaPubStats
 {
@@ -21,9 +21,9 @@ namespace DotaPubStats
 			//
 			InitializeComponent();
 			
-			devices = SharpPcap.Pcap.GetAllDevices();
+			devices = new List<PcapDevice>(LibPcapLiveDeviceList.Instance);
 			foreach (PcapDevice d in devices) {
-				cmbIPs.Items.Add(d.Description);
+				cmbIPs.Items.Add(d.Description ?? d.Name);
 			}
 			
 			if (File.Exists(configfile)) {
@@ -49,7 +49,7 @@ namespace DotaPubStats
 			}
 
 			if (MainForm.device != null) {
-				cmbIPs.SelectedIndex = cmbIPs.Items.IndexOf(MainForm.device.Description);
+				cmbIPs.SelectedIndex = cmbIPs.Items.IndexOf(MainForm.device.Description ?? MainForm.device.Name);
 			}
 		}
 		public void StartUp() {
@@ -99,7 +99,7 @@ namespace DotaPubStats
 		
 		void CmbIPsSelectedIndexChanged(object sender, EventArgs e)
 		{
-			MainForm.device = (SharpPcap.PcapDevice)devices[(cmbIPs.SelectedIndex)];
+			MainForm.device = (PcapDevice)devices[(cmbIPs.SelectedIndex)];
 		}
 	}
 }
