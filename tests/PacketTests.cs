@@ -19,6 +19,7 @@ namespace DotaPubStats.Tests
 
 			Assert.Equal(Protocol.TCP, ip.Protocol);
 			Assert.Equal("198.51.100.1", ip.DestinationAddress.ToString());
+			Assert.Equal(frame.Length - 6 - 20, ip.MessageLength);
 			Assert.Equal(2, packets.Count);
 			WC3Packet first = (WC3Packet)packets[0], second = (WC3Packet)packets[1];
 			Assert.True(first.Client2Server);
