@@ -78,7 +78,8 @@ namespace DotaPubStats
 			IPv4Packet ipv4 = Packet.ParsePacket(linkLayer, data).Extract<IPv4Packet>();
 			if (ipv4 == null)
 				return;
-			IPHeader ip = new IPHeader(ipv4.Bytes, ipv4.Bytes.Length);
+			byte[] bytes = ipv4.Bytes;
+			IPHeader ip = new IPHeader(bytes, bytes.Length);
 			if (ip.Protocol != Protocol.TCP)
 				return;
 			TCPHeader tcp = new TCPHeader(ip.Data, ip.MessageLength);
