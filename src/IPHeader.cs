@@ -10,7 +10,6 @@ namespace DotaPubStats
     {
         #region Variables
 
-        private int headerLength;       // in bytes
         private byte protocol;
         private IPAddress sourceAddress;
         private IPAddress destinationAddress;
@@ -27,7 +26,7 @@ namespace DotaPubStats
         /// </summary>
         public IPHeader(byte[] buffer, int received)
         {
-            headerLength = (buffer[0] & 0x0F) * 4;
+            int headerLength = (buffer[0] & 0x0F) * 4;
             int totalLength = (buffer[2] << 8) | buffer[3];
             protocol = buffer[9];
             sourceAddress = new IPAddress(BitConverter.ToUInt32(buffer, 12));

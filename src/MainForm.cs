@@ -137,8 +137,10 @@ namespace DotaPubStats
 					break;
 				case "F707":	// W3GS_PLAYERLEAVE_OTHERS
 					byte number = reader.ReadByte();
+					if (game.Gamestate != GameState.Running)
+						break;
 					foreach (Player player in game.Players) {
-						if (player.Number == number && game.Gamestate == GameState.Running)
+						if (player.Number == number)
 							game.Reports.Add(new Report(ReportType.Leaver, own_name, player.Name));
 					}
 					break;

@@ -9,7 +9,6 @@ namespace DotaPubStats
     {
         #region Variables
 
-        private int dataOffset;         // header length in bytes
         private byte[] data;
         private int messageLength;
 
@@ -19,7 +18,7 @@ namespace DotaPubStats
 
         public TCPHeader(byte[] buffer, int received)
         {
-            dataOffset = (buffer[12] >> 4) * 4;
+            int dataOffset = (buffer[12] >> 4) * 4;    // header length in bytes
             messageLength = received - dataOffset;
             data = new byte[messageLength];
             Array.Copy(buffer, dataOffset, data, 0, messageLength);
