@@ -114,12 +114,15 @@ namespace DotaPubStats
                 Stream SQLresponse = sqlResponse.GetResponseStream();
                 StreamReader SQLreader = new StreamReader(SQLresponse);
                 ret = SQLreader.ReadToEnd();
+                SQLreader.Close();
+                sqlResponse.Close();
             }
             catch (Exception)
             {
+                throw;
             }
-            // Any failure is swallowed and yields just "\n". Otherwise the trimmed response is
-            // returned with exactly one trailing newline.
+            // A failure reaches the caller. The trimmed response is returned with exactly one
+            // trailing newline.
             return (ret ?? "").Trim() + "\n";
         }
     }

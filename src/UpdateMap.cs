@@ -23,35 +23,41 @@ namespace DotaPubStats
 
             // Open data stream:
             StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-            // Read the content:
-            while (!reader.EndOfStream)
+            try
             {
-                string s = reader.ReadLine();
-                int index = s.IndexOf("file_name");
-                if (index > -1)
+                // Read the content:
+                while (!reader.EndOfStream)
                 {
-                    // Skipping 7 characters passes over `value=` and its opening quote.
-                    int index2 = s.IndexOf("value=", index);
-                    index2 += 7;
-                    int index3 = s.IndexOf('"', index2);
-                    string filename = s.Substring(index2, index3 - index2);
-                    // Found a filename, check if we have it already
-                    string[] files = Directory.GetFiles(wc3_map_folder, filename, SearchOption.AllDirectories);
-                    if (files.Length == 0)
+                    string s = reader.ReadLine();
+                    int index = s.IndexOf("file_name");
+                    if (index > -1)
                     {
-                        DialogResult res = MessageBox.Show("There is a newer version of the map available at www.getdota.com.\nGo to downloadpage?", "New map available", MessageBoxButtons.YesNo);
-                        if (res == DialogResult.Yes)
+                        // Skipping 7 characters passes over `value=` and its opening quote.
+                        int index2 = s.IndexOf("value=", index);
+                        index2 += 7;
+                        int index3 = s.IndexOf('"', index2);
+                        string filename = s.Substring(index2, index3 - index2);
+                        // Found a filename, check if we have it already
+                        string[] files = Directory.GetFiles(wc3_map_folder, filename, SearchOption.AllDirectories);
+                        if (files.Length == 0)
                         {
-                            Process.Start("http://www.getdota.com");
+                            DialogResult res = MessageBox.Show("There is a newer version of the map available at www.getdota.com.\nGo to downloadpage?", "New map available", MessageBoxButtons.YesNo);
+                            if (res == DialogResult.Yes)
+                            {
+                                Process.Start("http://www.getdota.com");
+                            }
                         }
+                        // Only the first line containing "file_name" is checked.
+                        break;
                     }
-                    // Only the first line containing "file_name" is checked.
-                    break;
                 }
             }
-            // Cleanup:
-            reader.Close();
-            response.Close();
+            finally
+            {
+                // Cleanup:
+                reader.Close();
+                response.Close();
+            }
         }
     }
 }

@@ -121,7 +121,7 @@ namespace DotaPubStats
                 WC3Packet p = new WC3Packet(id, packet_id, length, data, ip, tcp);
 
                 // If we got the same packet twice, it's propably the same
-                if (lastp != null && p.ID == lastp.ID && p.Packet_ID == lastp.Packet_ID && p.Data == lastp.Data)
+                if (lastp != null && p.ID == lastp.ID && p.Packet_ID == lastp.Packet_ID && System.Linq.Enumerable.SequenceEqual(p.Data, lastp.Data))
                 {
                     // A null here also ends the loop in CreatePackets for the rest of this
                     // payload.

@@ -29,7 +29,7 @@ namespace DotaPubStats
 			if (File.Exists(configfile)) {
 				StreamReader sr = new StreamReader(configfile);
 				while (!sr.EndOfStream) {
-					String[] parts = sr.ReadLine().Split(new char[1] {'='});
+					String[] parts = sr.ReadLine().Split(new char[1] {'='}, 2);
 					switch (parts[0]) {
 						case "device":
 							checkDevice(parts[1]);
@@ -49,7 +49,7 @@ namespace DotaPubStats
 			}
 
 			if (MainForm.device != null) {
-				cmbIPs.SelectedIndex = cmbIPs.Items.IndexOf(MainForm.device.Description ?? MainForm.device.Name);
+				cmbIPs.SelectedIndex = devices.IndexOf(MainForm.device);
 			}
 		}
 		public void StartUp() {

@@ -53,14 +53,14 @@ namespace DotaPubStats.Tests
 				form.Show();
 				ListBox log = (ListBox)Find(form, "lbPackets");
 
-				new TcpClient("127.0.0.1", 6112).GetStream().Write(Packet(0xF7, 0x21, 7), 0, 8);
+				new TcpClient("127.0.0.1", 6112).GetStream().Write(Packet(0xF7, 0x21, 8), 0, 8);
 				for (int i = 0; i < 100 && log.Items.Count == 0; i++) {
 					Application.DoEvents();
 					Thread.Sleep(50);
 				}
 
 				Assert.Equal("lo", MainForm.device.Name);
-				Assert.Equal("Server2Client F7 21 4 07 00 00 00 ", log.Items[0]);
+				Assert.Equal("Server2Client F7 21 4 08 00 00 00 ", log.Items[0]);
 				form.Close();
 			}
 			host.Stop();
@@ -108,6 +108,21 @@ namespace DotaPubStats.Tests
 
 				Assert.DoesNotContain(web.Requests, r => r.Contains("report_event"));
 				Assert.Contains(web.Requests, r => r.Contains("report_game"));
+			}
+		}
+
+		[Fact]
+		public void AnUnreachableStatsServerIsTheFailureShown()
+		{
+			TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+			closed.Start();
+			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port);
+			closed.Stop();
+			using (MainForm form = new MainForm()) {
+				Join(form);
+				Leave(form);
+
+				Assert.Equal("Report failed: " + Assert.Throws<WebException>(() => SQL_Loader.ReportPlayer("Alice", Bnet)).Message, Find(form, "lblStatus").Text);
 			}
 		}
 

@@ -42,6 +42,17 @@ namespace DotaPubStats.Tests
 		}
 
 		[Fact]
+		public void APacketSeenTwiceInARowIsTakenOnce()
+		{
+			byte[] frame = Frame("198.51.100.2", "192.168.1.2", Packet(0xF7, 0x07, (byte)3, 13));
+			IPHeader ip = new IPHeader(frame, frame.Length);
+			TCPHeader tcp = new TCPHeader(ip.Data, ip.MessageLength);
+
+			Assert.Single(WC3Packet.CreatePackets(ip, tcp));
+			Assert.Empty(WC3Packet.CreatePackets(ip, tcp));
+		}
+
+		[Fact]
 		public void ProtocolOutsideTheEnumIsUnknown()
 		{
 			byte[] frame = Frame("192.168.1.2", "198.51.100.1");
