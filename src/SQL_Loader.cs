@@ -96,10 +96,10 @@ namespace DotaPubStats
                 byte[] dataBuffer = Encoding.ASCII.GetBytes(data);
                 // The signature is appended after the caller's data, so postsig is always the last
                 // form field.
-                byte[] dataBuffer2 = Encoding.ASCII.GetBytes("&postsig=" + GenerateSig());
+                byte[] sigBuffer = Encoding.ASCII.GetBytes("&postsig=" + GenerateSig());
 
                 // ContentLength must equal the bytes written by both Write calls below.
-                int length = dataBuffer.Length + dataBuffer2.Length;
+                int length = dataBuffer.Length + sigBuffer.Length;
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
                 request.Method = "POST";
@@ -107,15 +107,15 @@ namespace DotaPubStats
                 request.ContentLength = length;
                 Stream requestData = request.GetRequestStream();
                 requestData.Write(dataBuffer, 0, dataBuffer.Length);
-                requestData.Write(dataBuffer2, 0, dataBuffer2.Length);
+                requestData.Write(sigBuffer, 0, sigBuffer.Length);
                 requestData.Close();
 
-                HttpWebResponse sqlResponse = (HttpWebResponse)request.GetResponse();
-                Stream SQLresponse = sqlResponse.GetResponseStream();
-                StreamReader SQLreader = new StreamReader(SQLresponse);
-                ret = SQLreader.ReadToEnd();
-                SQLreader.Close();
-                sqlResponse.Close();
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                Stream responseStream = response.GetResponseStream();
+                StreamReader reader = new StreamReader(responseStream);
+                ret = reader.ReadToEnd();
+                reader.Close();
+                response.Close();
             }
             catch (Exception)
             {
