@@ -14,14 +14,14 @@ namespace DotaPubStats
 		{
 			server = server_url;
 			HttpWebRequest versions_req = (HttpWebRequest)WebRequest.Create(server+"versions.php");
-			HttpWebResponse updaterversion_response = (HttpWebResponse)versions_req.GetResponse();
-			Stream versions_stream = updaterversion_response.GetResponseStream();
-			StreamReader versions_srr = new StreamReader(versions_stream);
-			String versions_string = versions_srr.ReadToEnd();
+			HttpWebResponse versions_response = (HttpWebResponse)versions_req.GetResponse();
+			Stream versions_stream = versions_response.GetResponseStream();
+			StreamReader versions_reader = new StreamReader(versions_stream);
+			String versions_string = versions_reader.ReadToEnd();
 			
 			versions = versions_string.Split('\n');
 			
-			versions_srr.Close();
+			versions_reader.Close();
 		}
 
 		/// <summary>
