@@ -140,7 +140,7 @@ namespace DotaPubStats
         /// Two uppercase hex digits, for example 247 gives "F7".
         /// </summary>
         public string ID { get { return String.Format("{0:X2}", id); } }
-        public string Packet_ID { get { return String.Format("{0:X2}", packet_id); ; } }
+        public string Packet_ID { get { return String.Format("{0:X2}", packet_id); } }
         public string DataString
         {
             get

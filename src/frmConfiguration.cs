@@ -99,7 +99,7 @@ namespace DotaPubStats
 		
 		void CmbIPsSelectedIndexChanged(object sender, EventArgs e)
 		{
-			MainForm.device = (PcapDevice)devices[(cmbIPs.SelectedIndex)];
+			MainForm.device = devices[cmbIPs.SelectedIndex];
 		}
 	}
 }
